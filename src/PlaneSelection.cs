@@ -17,9 +17,10 @@ public class PlaneSelection : MonoBehaviour {
 	public GameObject AvailablePlanes;
 
 	/// <summary>
-	/// Entries are shown by Count, so there must be at least as many as PlayerPlanes.
+	/// Entries are shown by Count, so there must be at least as many as PlayerPlanes. The shop
+	/// shows them too.
 	/// </summary>
-	private string[] PlaneNames = { "C-130", "Dassault\nFalcon 10", "Passenger\nPlane", "Bf 110", "Dornier\nDo7", "Corsair", "WorldWar \n D-47", "Hercules" };
+	public static string[] PlaneNames = { "C-130", "Dassault\nFalcon 10", "Passenger\nPlane", "Bf 110", "Dornier\nDo7", "Corsair", "WorldWar \n D-47", "Hercules" };
 
 	public UnityEngine.UI.Text PlaneNameLabel;
 	// Use this for initialization

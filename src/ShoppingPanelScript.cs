@@ -33,12 +33,29 @@ public class ShoppingPanelScript : MonoBehaviour {
 
 	public void NextPlane()
 	{
+		// Wraps to 0 after the last plane, as PlaneSelection does.
+		if (Count < PricesPlane.Length - 1)
+			Count++;
+		else
+			Count = 0;
 
+		ShowPlane ();
 	}
 
 	public void PreviousPlane()
 	{
+		if (Count > 0)
+			Count--;
+		else
+			Count = PricesPlane.Length - 1;
 
+		ShowPlane ();
+	}
+
+	void ShowPlane ()
+	{
+		PriceTag.text = PricesPlane [Count].ToString ();
+		PlaneNameLabel.text = PlaneSelection.PlaneNames [Count];
 	}
 
 	public void BuythisPlane()
@@ -60,6 +77,18 @@ public class ShoppingPanelScript : MonoBehaviour {
 				break;
 			case (3):
 				PlayerPrefs.SetString ("Plane4Available", "true");
+				break;
+			case (4):
+				PlayerPrefs.SetString ("Plane5Available", "true");
+				break;
+			case (5):
+				PlayerPrefs.SetString ("Plane6Available", "true");
+				break;
+			case (6):
+				PlayerPrefs.SetString ("Plane7Available", "true");
+				break;
+			case (7):
+				PlayerPrefs.SetString ("Plane8Available", "true");
 				break;
 
 			}
