@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Scene {
 
-	public List<GameObject> Objects = new List<GameObject> ();
+	private List<GameObject> objects = new List<GameObject> ();
 
 	private HashSet<GameObject> started = new HashSet<GameObject> ();
 
@@ -36,7 +36,7 @@ public class Scene {
 		return 0;
 	}
 
-	public GameObject this [string name] => Objects.Find (o => o.name == name);
+	public GameObject this [string name] => objects.Find (o => o.name == name);
 
 	/// <summary>
 	/// Builds the scene, sends Awake to every object and runs the first frame, which Unity shows
@@ -55,7 +55,7 @@ public class Scene {
 			Application.loadedLevel = 2;
 			scene.PlaneMenu ();
 		}
-		foreach (GameObject o in scene.Objects)
+		foreach (GameObject o in scene.objects)
 			o.SendMessage ("Awake");
 		scene.Frame ();
 		return scene;
@@ -64,7 +64,7 @@ public class Scene {
 	private GameObject Add (string name, string tag = "Untagged")
 	{
 		GameObject o = new GameObject (name) { tag = tag };
-		Objects.Add (o);
+		objects.Add (o);
 		return o;
 	}
 
@@ -184,11 +184,11 @@ public class Scene {
 	/// </summary>
 	private void Frame ()
 	{
-		foreach (GameObject o in Objects) {
+		foreach (GameObject o in objects) {
 			if (o.activeSelf && started.Add (o))
 				o.SendMessage ("Start");
 		}
-		foreach (GameObject o in Objects) {
+		foreach (GameObject o in objects) {
 			if (o.activeSelf)
 				o.SendMessage ("Update");
 		}
@@ -199,7 +199,7 @@ public class Scene {
 	/// </summary>
 	public void Print ()
 	{
-		foreach (GameObject o in Objects) {
+		foreach (GameObject o in objects) {
 			string line = o.name + (o.activeSelf ? " on" : " off");
 			Text text = o.GetComponent<Text> ();
 			if (text != null)
