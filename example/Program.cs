@@ -19,13 +19,13 @@ public class Scene {
 	/// </summary>
 	public static int Main (string[] args)
 	{
-		if (args.Length != 1 || Array.IndexOf (new[] { "MainMenu", "Level", "PlaneMenu" }, args [0]) < 0) {
+		Scene scene = args.Length == 1 ? Load (args [0]) : null;
+		if (scene == null) {
 			Console.Error.WriteLine ("usage: dotnet run --project example -- MainMenu|Level|PlaneMenu");
 			return 1;
 		}
 		bool running = true;
 		Application.quitting += () => running = false;
-		Scene scene = Load (args [0]);
 		scene.Print ();
 		string line;
 		while (running && (line = Console.ReadLine ()) != null) {
@@ -40,7 +40,7 @@ public class Scene {
 
 	/// <summary>
 	/// Builds the scene, sends Awake to every object and runs the first frame, which Unity shows
-	/// before the player can click.
+	/// before the player can click. Null for a scene that is not here.
 	/// </summary>
 	public static Scene Load (string name)
 	{
@@ -51,9 +51,11 @@ public class Scene {
 		} else if (name == "Level") {
 			Application.loadedLevel = 1;
 			scene.Level ();
-		} else {
+		} else if (name == "PlaneMenu") {
 			Application.loadedLevel = 2;
 			scene.PlaneMenu ();
+		} else {
+			return null;
 		}
 		foreach (GameObject o in scene.objects)
 			o.SendMessage ("Awake");
