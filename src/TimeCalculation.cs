@@ -38,10 +38,9 @@ public class TimeCalculation : MonoBehaviour {
 	{
 		if (CanvasController.isPaused == false) {
 			
-			// The clock goes up by a fixed 0.015 per frame, scaled by timeScale, instead of by
-			// real elapsed time. At 60 frames per second one real second adds 0.9, and while
-			// timeScale is 0 the clock stands still.
-			TimeVal += Time.timeScale * 0.015f;
+			// The clock goes up by the frame's time, scaled by timeScale, so while timeScale is 0
+			// the clock stands still.
+			TimeVal += Time.deltaTime;
 
 			// Whole seconds only; the fraction is cut off, so 59.99 shows as 0:59.
 			TimeInt = (int)TimeVal;

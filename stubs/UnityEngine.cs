@@ -295,10 +295,13 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// Game time; a timeScale of 0 stands for a paused game.
+	/// Game time; a timeScale of 0 stands for a paused game. Each frame of the example stands for
+	/// a sixtieth of a second.
 	/// </summary>
 	public static class Time {
 		public static float timeScale = 1f;
+
+		public static float deltaTime => timeScale / 60f;
 	}
 
 	/// <summary>

@@ -15,8 +15,8 @@ public class LevelTests : SceneTests {
 	public void ParkingTheTruckShowsTheTimeAndKeepsAFirstBestTime ()
 	{
 		Load ("Level");
-		// With the first frame and this command's own, 1000 frames: 15 seconds.
-		scene.Run ("frames 998");
+		// With the first frame and this command's own, 930 frames: 15.5 seconds at 60 a second.
+		scene.Run ("frames 928");
 		Assert.Equal ("0:15", Text ("CurrentTime"));
 
 		scene.Run ("enter ParkingSpot Ground");
@@ -36,7 +36,7 @@ public class LevelTests : SceneTests {
 	{
 		PlayerPrefs.SetInt ("BestTimeL3", before);
 		Load ("Level");
-		scene.Run ("frames 998");
+		scene.Run ("frames 928");
 		scene.Run ("enter ParkingSpot Truck");
 		Assert.Equal (shown, Text ("PreviousBestTime"));
 		Assert.Equal (after, PlayerPrefs.GetInt ("BestTimeL3"));
@@ -48,7 +48,7 @@ public class LevelTests : SceneTests {
 	{
 		PlayerPrefs.SetInt ("level", 15);
 		Load ("Level");
-		scene.Run ("frames 998");
+		scene.Run ("frames 928");
 		scene.Run ("enter ParkingSpot Truck");
 		Assert.Equal ("Best Time: 0:15", Text ("PreviousBestTime"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("BestTimeL15"));
@@ -62,7 +62,7 @@ public class LevelTests : SceneTests {
 		mode.IsTesting = true;
 		mode.sample = 4;
 		scene ["Timer"].SendMessage ("Start");
-		scene.Run ("frames 998");
+		scene.Run ("frames 928");
 		scene.Run ("enter ParkingSpot Truck");
 		Assert.Equal (0, PlayerPrefs.GetInt ("BestTimeL3"));
 		Assert.Equal (15, PlayerPrefs.GetInt ("BestTimeL4"));
@@ -72,9 +72,9 @@ public class LevelTests : SceneTests {
 	public void ClockPadsTheSeconds ()
 	{
 		Load ("Level");
-		scene.Run ("frames 4348");
+		scene.Run ("frames 3928");
 		Assert.Equal ("1:05", Text ("CurrentTime"));
-		scene.Run ("frames 666");
+		scene.Run ("frames 599");
 		Assert.Equal ("1:15", Text ("CurrentTime"));
 	}
 
