@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 12 to 14 in the level scene; the saved level is 3.
+/// The level scene: timer, best times, the fall and the minimap camera; the saved level is 3.
 /// </summary>
 public class LevelTests : SceneTests {
 

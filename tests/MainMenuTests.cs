@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 9 in the main menu scene.
+/// The main menu scene: trucks, buying, sound, exit prompt, sharing, coins, materials and steering.
 /// </summary>
 public class MainMenuTests : SceneTests {
 

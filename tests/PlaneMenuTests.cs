@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 10 and 11 in the plane menu scene.
+/// The plane menu scene: the plane picker and the plane shop.
 /// </summary>
 public class PlaneMenuTests : SceneTests {
 
