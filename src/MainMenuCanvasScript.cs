@@ -95,7 +95,7 @@ public class MainMenuCanvasScript : MonoBehaviour {
 
 			BuyButton.SetActive (true);
 
-			Price.text = string.Empty + Prices [CurrentVehicle].ToString ();
+			Price.text = Prices [CurrentVehicle].ToString ();
 		}
 
 	}
